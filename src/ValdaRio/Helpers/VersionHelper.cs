@@ -1,0 +1,26 @@
+namespace ValdaRio.Helpers
+{
+    public class VersionHelper
+    {
+        public static string GetVersion()
+        {
+            return "1.0.0";
+        }
+
+        public static bool isCompatible(string requestVersion)
+        {
+            bool isCompatible = false;
+            if (!String.IsNullOrEmpty(requestVersion))
+            {
+                String[] request = requestVersion.Split('.');
+                String[] server = GetVersion().Split('.');
+
+                if (request[0] == server[0])
+                {
+                    isCompatible = true;
+                }
+            }
+            return isCompatible;
+        }
+    }
+}
