@@ -1,4 +1,5 @@
 using DordeLio.Helpers;
+using ValdaRio.Helpers;
 
 namespace ValdaRio
 {
@@ -26,6 +27,7 @@ namespace ValdaRio
             builder.Services.AddSwaggerGen();
 
             var app = builder.Build();
+            RequestHelper.isDevelopment = app.Environment.IsDevelopment();
 
             // Configure the HTTP request pipeline.
             if (app.Environment.IsDevelopment())

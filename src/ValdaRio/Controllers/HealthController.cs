@@ -11,7 +11,7 @@ namespace ValdaRio.Controllers
     public class HealthController : ControllerBase
     {
         [HttpGet]
-        public JsonResult Get(ConvertRequest request)
+        public JsonResult Get()
         {
             APIResponse<String> response = new APIResponse<String>();
             try

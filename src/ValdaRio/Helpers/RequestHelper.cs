@@ -1,18 +1,22 @@
+using DordeLio.Constants;
+
 namespace ValdaRio.Helpers
 {
     public class RequestHelper
     {
+        public static bool isDevelopment = false;
+
         public static string getBaseEnpoint()
         {
-            return "https://www.branonor.com";
+            return isDevelopment ? Constants.LOCAL_ENDPOINT : Constants.WEB_ENDPOINT;
         }
         public static string getSyncClientDataEndpoint()
         {
-            return "https://www.branonor.com/api/v1/clients/sync";
+            return getBaseEnpoint() + "/api/v1/clients/sync";
         }
         public static string getSyncClientDataEndpoint(string search, int page, int size, string orderBy, string orderAs)
         {
-            String endPoint = "https://www.branonor.com/api/v1/clients/sync?";
+            String endPoint = getBaseEnpoint() + "/api/v1/clients/sync?";
 
             endPoint += "search=" + search;
             endPoint += "&page=" + page;
