@@ -101,11 +101,15 @@ namespace ValdaRio.Tests
         public async Task Authenticate_identifies_a_client_loaded_from_the_web_application()
         {
             var clients = new List<object>();
+            string? firstTemplate = null;
             for (int seed = 1; seed <= 2; seed++)
             {
                 var template = (await Post("/api/v1/convert", new { imageData = Image(seed), version = "1.0.0" })).data;
+                firstTemplate ??= template;
                 clients.Add(new { id = "client" + seed, name = "Cliente " + seed, fingerTemplate = template, createdAt = DateTime.UtcNow });
             }
+            for (int copy = 3; copy <= 1500; copy++)
+                clients.Add(new { id = "client" + copy, name = "Cliente " + copy, fingerTemplate = firstTemplate, createdAt = DateTime.UtcNow.AddDays(-1) });
             var clientsFile = Path.GetTempFileName();
             File.WriteAllText(clientsFile, JsonSerializer.Serialize(clients));
             await using var webApp = WebApp.Program.Build(new[] { "--ClientsFile=" + clientsFile });
@@ -115,13 +119,20 @@ namespace ValdaRio.Tests
             Assert.True(second.success, second.message);
             Assert.Equal("client2", second.data);
 
-            var unknown = await Post("/api/v1/authenticate", new { imageData = Image(3), version = "1.0.0", token = "session" });
-            Assert.False(unknown.success);
-            Assert.Equal("El cliente no pudo ser identificado.", unknown.message);
+            var probe = Image(3);
+            var unknown = await Task.WhenAll(Enumerable.Range(0, 8).Select(_ => Post("/api/v1/authenticate", new { imageData = probe, version = "1.0.0", token = "session" })));
+            Assert.All(unknown, answer => Assert.Equal("El cliente no pudo ser identificado.", answer.message));
 
             var noSession = await Post("/api/v1/authenticate", new { imageData = Image(3), version = "1.0.0", token = "" });
             Assert.False(noSession.success);
             Assert.StartsWith("Something went wrong", noSession.message);
+        }
+
+        [Fact]
+        public void Sync_endpoint_keeps_the_search_in_its_own_parameter()
+        {
+            var endpoint = ValdaRio.Helpers.RequestHelper.getSyncClientDataEndpoint("Ana & Luis=1", 0, 1000, "createdAt", "desc");
+            Assert.EndsWith("/api/v1/clients/sync?search=Ana%20%26%20Luis%3D1&page=0&size=1000&order-by=createdAt&order-as=desc", endpoint);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace ValdaRio.Controllers
                         try
                         {
                             //First we pick up since 1000 clients per page to matching process.
-                            Candidates.candidates.Clear();
+                            var candidates = new List<Candidate>();
                             //We know the total pages only at runtime. So we use nextPage as the loop condition.
                             int? page = 0;
                             while (page != null)
@@ -54,7 +54,7 @@ namespace ValdaRio.Controllers
                                         var template = new FingerprintTemplate(bytes1);
                                         //Add SourceAFIS Template and Id client to prepared ArrayList to make a match.
                                         var candidate = new Candidate(client.id, template);
-                                        Candidates.candidates.Add(candidate);
+                                        candidates.Add(candidate);
                                     }
                                 }
 
@@ -62,7 +62,8 @@ namespace ValdaRio.Controllers
                             }
 
                             //Calculates BestCandidate
-                            bestCandidate = getBestCandidate(candidateTemplate, Candidates.candidates);
+                            Candidates.candidates = candidates;
+                            bestCandidate = getBestCandidate(candidateTemplate, candidates);
 
                             //In case there is bestCandidate client
                             if (bestCandidate != null)

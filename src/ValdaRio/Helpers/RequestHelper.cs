@@ -18,7 +18,7 @@ namespace ValdaRio.Helpers
         {
             String endPoint = getBaseEnpoint() + "/api/v1/clients/sync?";
 
-            endPoint += "search=" + search;
+            endPoint += "search=" + Uri.EscapeDataString(search);
             endPoint += "&page=" + page;
             endPoint += "&size=" + size;
 
