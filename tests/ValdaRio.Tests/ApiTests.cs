@@ -123,7 +123,7 @@ namespace ValdaRio.Tests
             var unknown = await Task.WhenAll(Enumerable.Range(0, 8).Select(_ => Post("/api/v1/authenticate", new { imageData = probe, version = "1.0.0", token = "session" })));
             Assert.All(unknown, answer => Assert.Equal("El cliente no pudo ser identificado.", answer.message));
 
-            var noSession = await Post("/api/v1/authenticate", new { imageData = Image(3), version = "1.0.0", token = "" });
+            var noSession = await Post("/api/v1/authenticate", new { imageData = probe, version = "1.0.0", token = "" });
             Assert.False(noSession.success);
             Assert.StartsWith("Something went wrong", noSession.message);
         }
