@@ -46,12 +46,12 @@ namespace ValdaRio.Controllers
                                 //Convert every queried client image data to byte array.
                                 foreach (var client in clientsPage.records)
                                 {
-                                    var bytes1 = Convert.FromBase64String(client.fingerTemplate);
+                                    var templateBytes = Convert.FromBase64String(client.fingerTemplate);
                                     //In case the Database contains any corrupted finnger template data
-                                    if (bytes1.Length != 0)
+                                    if (templateBytes.Length != 0)
                                     {
                                         //Build SourceAFIS Template
-                                        var template = new FingerprintTemplate(bytes1);
+                                        var template = new FingerprintTemplate(templateBytes);
                                         //Add SourceAFIS Template and Id client to prepared ArrayList to make a match.
                                         var candidate = new Candidate(client.id, template);
                                         candidates.Add(candidate);
