@@ -1,10 +1,12 @@
+using DordeLio.Constants;
+
 namespace ValdaRio.Helpers
 {
     public class VersionHelper
     {
         public static string GetVersion()
         {
-            return "1.0.0";
+            return Constants.VERSION;
         }
 
         public static bool isCompatible(string requestVersion)
